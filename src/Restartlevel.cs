@@ -54,7 +54,7 @@ public class Restartlevel : MonoBehaviour
 
 
         GameObject obs = Instantiate(defobs, spawner1.transform.position, spawner1.transform.rotation) as GameObject;
-        GameObject obs2 = Instantiate(defobs, spawner2.transform.position, spawner1.transform.rotation) as GameObject;
+        GameObject obs2 = Instantiate(defobs, spawner2.transform.position, spawner2.transform.rotation) as GameObject;
 
         newlevel = GameObject.FindGameObjectWithTag("levels");
         newlevel.transform.position = new Vector3(0, 30, 0);

@@ -142,6 +142,7 @@ namespace UnityEngine
 
     public struct Quaternion
     {
+        public float x, y, z, w;
         public static Quaternion identity => new Quaternion();
     }
 

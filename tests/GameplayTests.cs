@@ -136,12 +136,14 @@ public class GameplayTests
         Do("tap Uiscripts startgame");
         Do("rise 20");
         Camera.main.transform.position = new Vector3(0, 9, -10);
+        Restartlevel restart = (Restartlevel)Gameplay.Live("Restartlevel");
+        restart.spawner2.transform.rotation = new Quaternion { z = 1 };
         Assert.Matches("time=0 menu=on ingame=off failed=off .* balloon=1 .* levels=30 obstacles=3 ", Do("tap Restartlevel resetlevel"));
         Assert.Equal(new Vector3(0, 0, -10), Camera.main.transform.position);
-        Restartlevel restart = (Restartlevel)Gameplay.Live("Restartlevel");
         Vector3[] obstacles = GameObject.FindGameObjectsWithTag("Obstacle").Select(o => o.transform.position).ToArray();
         Assert.Contains(restart.spawner1.transform.position, obstacles);
         Assert.Contains(restart.spawner2.transform.position, obstacles);
+        Assert.Contains(GameObject.FindGameObjectsWithTag("Obstacle"), o => o.transform.rotation.z == 1);
     }
 
     [Fact]
