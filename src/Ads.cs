@@ -33,7 +33,8 @@ public class Ads : MonoBehaviour
         if(PlayerPrefs.GetInt("block")==0){
          if (interstitial.IsLoaded()) {
                 interstitial.Show();
-                // A shown interstitial is single use, so a fresh one is loaded for the next show.
+                // A shown interstitial is single use, so it is destroyed and a fresh one is loaded for the next show.
+                interstitial.Destroy();
                 interstitial = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
                 AdRequest request2 = new AdRequest.Builder().Build();
                 // Load an interstitial ad
@@ -43,6 +44,11 @@ public class Ads : MonoBehaviour
             
         }
        
+    }
+    // The native interstitial outlives the scene unless it is destroyed with this component.
+    void OnDestroy()
+    {
+        this.interstitial?.Destroy();
     }
     public void showads(){
 

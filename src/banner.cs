@@ -38,5 +38,10 @@ public class banner : MonoBehaviour
         // Load the banner with the request.
         this.bannerView.LoadAd(request);
     }
+    // The native banner outlives the scene unless it is destroyed with this component.
+    void OnDestroy()
+    {
+        this.bannerView?.Destroy();
+    }
     
 }

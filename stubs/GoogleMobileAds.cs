@@ -1,5 +1,5 @@
 // A plain stand-in for the Google Mobile Ads SDK, which can't be had here: only what src/ calls. Its
-// ad network fills every request at once and prints a line where a real ad would show.
+// ad network fills every request at once and prints a line where a real ad would show or be destroyed.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -36,14 +36,17 @@ namespace GoogleMobileAds.Api
             Console.WriteLine("interstitial shown: " + adUnitId);
             loaded = false;
         }
+
+        public void Destroy() => Console.WriteLine("ad destroyed: " + adUnitId);
     }
 
     public class BannerView
     {
-        string line;
+        string adUnitId, line;
 
-        public BannerView(string adUnitId, AdSize size, AdPosition position) { line = "banner loaded: " + adUnitId + " " + size + " " + position; }
+        public BannerView(string adUnitId, AdSize size, AdPosition position) { this.adUnitId = adUnitId; line = "banner loaded: " + adUnitId + " " + size + " " + position; }
 
         public void LoadAd(AdRequest request) => Console.WriteLine(line);
+        public void Destroy() => Console.WriteLine("ad destroyed: " + adUnitId);
     }
 }

@@ -12,19 +12,22 @@ namespace UnityEngine
         public string name;
         internal bool destroyed;
 
-        // At once: a component gets no more calls, a GameObject leaves the scene with its children.
+        // At once, after OnDestroy: a component gets no more calls, a GameObject leaves the scene with
+        // its children.
         public static void Destroy(Object obj)
         {
-            obj.destroyed = true;
             if (obj is Component component)
             {
+                Host.Send(component, "OnDestroy");
                 component.gameObject.components.Remove(component);
             }
             else if (obj is GameObject gameObject)
             {
                 GameObject.sceneObjects.Remove(gameObject);
+                gameObject.components.ForEach(each => Host.Send(each, "OnDestroy"));
                 gameObject.transform.children.ForEach(child => Destroy(child.gameObject));
             }
+            obj.destroyed = true;
         }
 
         // Clones a GameObject with its components' field values and its children into the scene.
@@ -213,7 +216,8 @@ namespace UnityEngine
         public Sprite sprite;
     }
 
-    // The host's loop: what Unity calls on the scene's scripts, by name as Unity does.
+    // The host's loop: what Unity calls on the scene's scripts, by name as Unity does (OnDestroy in
+    // Object.Destroy).
     public static class Host
     {
         // Awake, then Start, once for each component of the active scene objects.
@@ -243,7 +247,7 @@ namespace UnityEngine
         // The components of the live, active scene objects.
         public static List<Component> Live() => GameObject.sceneObjects.Where(g => g.activeSelf).SelectMany(g => g.components).ToList();
 
-        static void Send(Component component, string method, params object[] args)
+        internal static void Send(Component component, string method, params object[] args)
         {
             if (!component.destroyed && !component.gameObject.destroyed)
             {

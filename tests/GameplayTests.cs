@@ -151,6 +151,7 @@ public class GameplayTests
     {
         Load(block: 0);
         Assert.Contains("block=1", Do("frame"));
+        Assert.Matches(@"shown: \S+\s+ad destroyed", output.ToString());
         for (int i = 0; i < 7; i++)
         {
             Do("hit Obstacle");
@@ -167,6 +168,7 @@ public class GameplayTests
         Load();
         Assert.Contains("banner loaded: YOUR_BANNER_AD_UNIT_ID Banner Bottom", output.ToString());
         Load(adblock: 1);
+        Assert.Contains("ad destroyed: YOUR_BANNER_AD_UNIT_ID", output.ToString());
         Assert.DoesNotContain("banner loaded", output.ToString());
     }
 }
