@@ -53,8 +53,8 @@ public class Restartlevel : MonoBehaviour
         levelsmanagers.GetComponent<LevelsManager>().SpawnLevel();
 
 
-        GameObject obs = Instantiate(defobs, spawner1.transform.position, spawner1.transform.rotation) as GameObject;
-        GameObject obs2 = Instantiate(defobs, spawner2.transform.position, spawner2.transform.rotation) as GameObject;
+        Instantiate(defobs, spawner1.transform.position, spawner1.transform.rotation);
+        Instantiate(defobs, spawner2.transform.position, spawner2.transform.rotation);
 
         newlevel = GameObject.FindGameObjectWithTag("levels");
         newlevel.transform.position = new Vector3(0, 30, 0);
